@@ -40,6 +40,7 @@ namespace AlviVex
             mEd = mDoc.Editor;
 
             LoadMenu();
+            new MenuBuilder().Setup(false);
 
             mEd.WriteMessage("\nLoaded Random Insert...\n");
         }

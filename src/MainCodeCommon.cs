@@ -206,7 +206,7 @@ namespace AlviVex
         public void CommonBlockCheckedListBox_ItemCheck(ItemCheckEventArgs e)
         {
             int count = mForm.mBlockCheckedListBox.CheckedItems.Count;
-            CheckState newValue = e.NewValue;
+            CheckState? newValue = e?.NewValue;
         }
 
 

@@ -45,9 +45,9 @@ namespace AlviVex
             mAlviVexMenuFolder = CreateMenuFileFolder();
             mMenuFile = Path.Combine(mAlviVexMenuFolder, "AEC BIM Tools.cuix");
 
-            // MENUNAME gives the main customization file's path. Opening it here lets its
-            // partial-file list be read and saved back.
-            string menu = (string)Core.Application.GetSystemVariable("MENUNAME");
+            // MENUNAME gives the main customization file's path without its .cuix extension, as
+            // LoadMenu reads it. Opening it here lets its partial-file list be read and saved back.
+            string menu = (string)Core.Application.GetSystemVariable("MENUNAME") + ".cuix";
             cs = new CustomizationSection(menu);
 
             CopyCuixAndButtonImages();
@@ -66,7 +66,7 @@ namespace AlviVex
 
             // Add the Random Insert button to the ribbon panel
             if (AddButtonToMenu("Random\nInsert", "Random Insert", 
-                "^C^CRandomInsert", 
+                "^C^CABT_RandomInsert", 
                 "ID_RandomInsert_Tag", "RandomInsert{0}.png", "RandomInsert_Button_Label_Id") || forceReloads)
             {
                 // Loading and unloading only queue command-line text, so these checks read the
