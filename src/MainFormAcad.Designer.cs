@@ -98,21 +98,21 @@ namespace AlviVex
             this.mBlockCheckedListBox.IntegralHeight = false;
             this.mBlockCheckedListBox.Location = new System.Drawing.Point(12, 40);
             this.mBlockCheckedListBox.Name = "mBlockCheckedListBox";
-            this.mBlockCheckedListBox.Size = new System.Drawing.Size(360, 256);
+            this.mBlockCheckedListBox.Size = new System.Drawing.Size(360, 220);
             this.mBlockCheckedListBox.TabIndex = 5;
             this.mBlockCheckedListBox.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.mBlockCheckedListBox_ItemCheck);
             // 
             // mScaleLabel
             // 
             this.mScaleLabel.AutoSize = true;
-            this.mScaleLabel.Location = new System.Drawing.Point(10, 25);
+            this.mScaleLabel.Location = new System.Drawing.Point(10, 23);
             this.mScaleLabel.Name = "mScaleLabel";
             this.mScaleLabel.TabIndex = 6;
             this.mScaleLabel.Text = "Scale:";
             // 
             // mScaleTextBox
             // 
-            this.mScaleTextBox.Location = new System.Drawing.Point(70, 22);
+            this.mScaleTextBox.Location = new System.Drawing.Point(70, 20);
             this.mScaleTextBox.Name = "mScaleTextBox";
             this.mScaleTextBox.Size = new System.Drawing.Size(50, 20);
             this.mScaleTextBox.TabIndex = 7;
@@ -120,7 +120,7 @@ namespace AlviVex
             // mScaleRandomCheckBox
             // 
             this.mScaleRandomCheckBox.AutoSize = true;
-            this.mScaleRandomCheckBox.Location = new System.Drawing.Point(130, 24);
+            this.mScaleRandomCheckBox.Location = new System.Drawing.Point(130, 22);
             this.mScaleRandomCheckBox.Name = "mScaleRandomCheckBox";
             this.mScaleRandomCheckBox.TabIndex = 8;
             this.mScaleRandomCheckBox.Text = "Random";
@@ -129,44 +129,44 @@ namespace AlviVex
             // mScaleMinLabel
             // 
             this.mScaleMinLabel.AutoSize = true;
-            this.mScaleMinLabel.Location = new System.Drawing.Point(200, 25);
+            this.mScaleMinLabel.Location = new System.Drawing.Point(10, 49);
             this.mScaleMinLabel.Name = "mScaleMinLabel";
             this.mScaleMinLabel.TabIndex = 9;
             this.mScaleMinLabel.Text = "Min:";
             // 
             // mScaleMinTextBox
             // 
-            this.mScaleMinTextBox.Location = new System.Drawing.Point(230, 22);
+            this.mScaleMinTextBox.Location = new System.Drawing.Point(70, 46);
             this.mScaleMinTextBox.Name = "mScaleMinTextBox";
-            this.mScaleMinTextBox.Size = new System.Drawing.Size(45, 20);
+            this.mScaleMinTextBox.Size = new System.Drawing.Size(50, 20);
             this.mScaleMinTextBox.TabIndex = 10;
             // 
             // mScaleMaxLabel
             // 
             this.mScaleMaxLabel.AutoSize = true;
-            this.mScaleMaxLabel.Location = new System.Drawing.Point(280, 25);
+            this.mScaleMaxLabel.Location = new System.Drawing.Point(130, 49);
             this.mScaleMaxLabel.Name = "mScaleMaxLabel";
             this.mScaleMaxLabel.TabIndex = 11;
             this.mScaleMaxLabel.Text = "Max:";
             // 
             // mScaleMaxTextBox
             // 
-            this.mScaleMaxTextBox.Location = new System.Drawing.Point(310, 22);
+            this.mScaleMaxTextBox.Location = new System.Drawing.Point(170, 46);
             this.mScaleMaxTextBox.Name = "mScaleMaxTextBox";
-            this.mScaleMaxTextBox.Size = new System.Drawing.Size(45, 20);
+            this.mScaleMaxTextBox.Size = new System.Drawing.Size(50, 20);
             this.mScaleMaxTextBox.TabIndex = 12;
             // 
             // mRotationLabel
             // 
             this.mRotationLabel.AutoSize = true;
-            this.mRotationLabel.Location = new System.Drawing.Point(10, 58);
+            this.mRotationLabel.Location = new System.Drawing.Point(10, 75);
             this.mRotationLabel.Name = "mRotationLabel";
             this.mRotationLabel.TabIndex = 13;
             this.mRotationLabel.Text = "Rotation:";
             // 
             // mRotationTextBox
             // 
-            this.mRotationTextBox.Location = new System.Drawing.Point(70, 55);
+            this.mRotationTextBox.Location = new System.Drawing.Point(70, 72);
             this.mRotationTextBox.Name = "mRotationTextBox";
             this.mRotationTextBox.Size = new System.Drawing.Size(50, 20);
             this.mRotationTextBox.TabIndex = 14;
@@ -174,7 +174,7 @@ namespace AlviVex
             // mRotationRandomCheckBox
             // 
             this.mRotationRandomCheckBox.AutoSize = true;
-            this.mRotationRandomCheckBox.Location = new System.Drawing.Point(130, 57);
+            this.mRotationRandomCheckBox.Location = new System.Drawing.Point(130, 74);
             this.mRotationRandomCheckBox.Name = "mRotationRandomCheckBox";
             this.mRotationRandomCheckBox.TabIndex = 15;
             this.mRotationRandomCheckBox.Text = "Random";
@@ -183,7 +183,7 @@ namespace AlviVex
             // mHorizontalCheckBox
             // 
             this.mHorizontalCheckBox.AutoSize = true;
-            this.mHorizontalCheckBox.Location = new System.Drawing.Point(200, 57);
+            this.mHorizontalCheckBox.Location = new System.Drawing.Point(70, 100);
             this.mHorizontalCheckBox.Name = "mHorizontalCheckBox";
             this.mHorizontalCheckBox.TabIndex = 16;
             this.mHorizontalCheckBox.Text = "0/180";
@@ -191,7 +191,7 @@ namespace AlviVex
             // mVerticalCheckBox
             // 
             this.mVerticalCheckBox.AutoSize = true;
-            this.mVerticalCheckBox.Location = new System.Drawing.Point(270, 57);
+            this.mVerticalCheckBox.Location = new System.Drawing.Point(150, 100);
             this.mVerticalCheckBox.Name = "mVerticalCheckBox";
             this.mVerticalCheckBox.TabIndex = 17;
             this.mVerticalCheckBox.Text = "90/270";
@@ -211,9 +211,9 @@ namespace AlviVex
             this.mInsertOptionsGroupBox.Controls.Add(this.mHorizontalCheckBox);
             this.mInsertOptionsGroupBox.Controls.Add(this.mVerticalCheckBox);
             this.mInsertOptionsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.mInsertOptionsGroupBox.Location = new System.Drawing.Point(12, 304);
+            this.mInsertOptionsGroupBox.Location = new System.Drawing.Point(12, 268);
             this.mInsertOptionsGroupBox.Name = "mInsertOptionsGroupBox";
-            this.mInsertOptionsGroupBox.Size = new System.Drawing.Size(360, 90);
+            this.mInsertOptionsGroupBox.Size = new System.Drawing.Size(360, 126);
             this.mInsertOptionsGroupBox.TabIndex = 18;
             this.mInsertOptionsGroupBox.Text = "Insert Options";
             // 

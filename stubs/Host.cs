@@ -37,6 +37,13 @@ namespace AcadHost
             }
             Document doc = OpenDrawing(args[1]);
             List<Assembly> modules = new List<Assembly>();
+            // What a loaded module needs is found in the module's own folder, whatever version
+            // it names (its resources name System.Resources.Extensions 4.0.0.0, for one).
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string path = modules.Select(m => Path.Combine(Path.GetDirectoryName(m.Location), new AssemblyName(e.Name).Name + ".dll")).FirstOrDefault(File.Exists);
+                return path != null ? Assembly.LoadFrom(path) : null;
+            };
             XElement package = XElement.Load(Path.Combine(args[0], "PackageContents.xml"));
             foreach (XElement entry in package.Descendants("ComponentEntry"))
             {
