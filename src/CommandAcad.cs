@@ -2,9 +2,10 @@
  * Registers the assembly with AutoCAD as an extension application. When the assembly loads,
  * Initialize takes the active document's editor and checks whether the menu file beside the
  * assembly is among the main menu's partial files. If it is not, Initialize queues LISP commands
- * that load it, then has MenuBuilder install the ribbon menu. Of the two modal commands, one builds the random-insert form for the active
+ * that load it. Of the two modal commands, one builds the random-insert form for the active
  * drawing, stops with a warning when the form has no blocks to offer, and inserts only when the
- * dialog ends with OK. The other command shows the about box.
+ * dialog ends with OK. The other command shows the about box. After LoadMenu, Initialize has
+ * MenuBuilder install the ribbon menu.
  */
 using System;
 using System.IO;
