@@ -110,12 +110,14 @@ namespace AlviVex
             if (form.mMainCode.mInsertItems.Count==0)
             {
                 MessageBox.Show("There are no blocks in this drawing to insert", "Random Insert", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                form.Dispose();
                 return;
             }
             if (form.ShowDialog() == DialogResult.OK)
             {
                 form.mMainCode.InsertBlocks();
             }
+            form.Dispose();
         }
 
         [AutodesCAD.Runtime.CommandMethod("AlviVex", "ABT_About", AutodesCAD.Runtime.CommandFlags.Modal)]
@@ -123,6 +125,7 @@ namespace AlviVex
         {
             AboutForm form = new AboutForm();
             form.ShowDialog();
+            form.Dispose();
         }
     }
 }

@@ -59,8 +59,8 @@ namespace AlviVex
             {
                 PromptResult pr;
                 System.Random index1Random = new System.Random();
-                System.Random scaleRandom = new System.Random();
-                System.Random rotationRandom = new System.Random();
+                System.Random scaleRandom = index1Random;
+                System.Random rotationRandom = index1Random;
                 do
                 {
                     int index = index1Random.Next(mInsertNames.Count);
@@ -69,6 +69,7 @@ namespace AlviVex
                     if (!bt.Has(name))
                     {
                         ed.WriteMessage("\nBlock not found.");
+                        break;
                     }
                     ObjectId btrid = bt[name];
                     BlockReference br = new BlockReference(new Point3d(0, 0, 0), btrid);

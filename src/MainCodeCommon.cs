@@ -132,10 +132,22 @@ namespace AlviVex
 
         public void SaveCheckedNames()
         {
+            StringCollection previousNames = mDefaultInsertNames;
             mDefaultInsertNames = new StringCollection();
             foreach (InsertItem checkedItem in mForm.mBlockCheckedListBox.CheckedItems)
             {
                 mDefaultInsertNames.Add(checkedItem.mName);
+            }
+            // Names that the filter hides keep their checks.
+            if (previousNames != null)
+            {
+                foreach (string name in previousNames)
+                {
+                    if (mForm.mBlockCheckedListBox.FindStringExact(name) < 0)
+                    {
+                        mDefaultInsertNames.Add(name);
+                    }
+                }
             }
         }
 

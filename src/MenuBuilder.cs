@@ -6,6 +6,7 @@
  * and adds a ribbon button with its macro, unless the button already exists. When a button was
  * added or a reload is forced, it queues unload and load commands. The fields carry paths and the
  * two customization sections between these steps, so Setup must run first.
+ * Without an ApplicationPlugins ancestor, Setup stops once the folders are resolved.
  */
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Customization;
@@ -43,6 +44,10 @@ namespace AlviVex
             mApplicationFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             mApplicationPluginsFolder = ApplicationPluginsFolder();
             mAlviVexMenuFolder = CreateMenuFileFolder();
+            if (mAlviVexMenuFolder == null)
+            {
+                return;
+            }
             mMenuFile = Path.Combine(mAlviVexMenuFolder, "AEC BIM Tools.cuix");
 
             // MENUNAME gives the main customization file's path without its .cuix extension, as

@@ -60,6 +60,10 @@ namespace AlviVex.Tests
             Assert.DoesNotContain("CUIUNLOAD", output);
             Assert.Single(XElement.Load(menu).Descendants("RibbonCommandButton"));
             Assert.Single(XElement.Load(menu).Descendants("MenuMacro"));
+
+            string elsewhere = Path.Combine(Harness.TempFolder(), "AlviVex.bundle");
+            Directory.Move(bundle, elsewhere);
+            Assert.Contains("\nLoaded Random Insert...\n", Harness.RunHost(elsewhere, Harness.WriteDrawing(mBlocks), ""));
         }
 
         [Fact]
@@ -80,6 +84,8 @@ namespace AlviVex.Tests
                 Harness.Click(dialog.mCheckAllPictureBox);
                 Harness.Click(dialog.mFilterClearPictureBox);
                 Assert.Equal(3, list.Items.Count);
+                dialog.mFilterTextBox.Text = "desk";
+                Harness.Click(dialog.mFilterClearPictureBox);
                 Assert.Equal(new[] { "Chair", "Table Round" }, list.CheckedItems.Cast<InsertItem>().Select(i => i.mName));
                 dialog.mScaleRandomCheckBox.Checked = false;
                 dialog.mScaleTextBox.Text = "2";
