@@ -15,7 +15,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.ApplicationServices;
-using AutodesCAD = Autodesk.AutoCAD;
 namespace AlviVex
 {
     public class CommandAcad : Autodesk.AutoCAD.Runtime.IExtensionApplication
@@ -56,10 +55,10 @@ namespace AlviVex
 
             // The main customization file is named by the MENUNAME system variable with .cuix
             // appended. Its partial files are the menus already attached.
-            AutodesCAD.Customization.PartialCuiFileCollection profiles = new AutodesCAD.Customization.CustomizationSection(AutodesCAD.ApplicationServices.Core.Application.GetSystemVariable("MENUNAME")?.ToString() + ".cuix").PartialCuiFiles;
+            Autodesk.AutoCAD.Customization.PartialCuiFileCollection profiles = new Autodesk.AutoCAD.Customization.CustomizationSection(Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("MENUNAME")?.ToString() + ".cuix").PartialCuiFiles;
 
             bool bLoaded = false;
-            foreach (string cui in (System.Collections.Specialized.StringCollection)profiles)
+            foreach (string cui in profiles)
             {
                 try
                 {
@@ -88,20 +87,19 @@ namespace AlviVex
                     // line instead of opening a file dialog, and it is set to 1 afterwards. The
                     // three expressions are queued in that order.
                     Byte[] sTmp = acEnc.GetBytes("(command \"FILEDIA\" \"0\")");
-                    Int32 iReturn = ads_queueexpr(sTmp);
-                    iReturn = 0;
+                    ads_queueexpr(sTmp);
                     // Backslashes are escape characters in LISP strings, so C:\x\a.cuix is passed
                     // as C:/x/a.cuix.
                     string strmenufilenew = sCuixFile.Replace("\\", "/");
                     sTmp = acEnc.GetBytes("(command \"CUILOAD\" \"" + strmenufilenew + "\")");
-                    iReturn = ads_queueexpr(sTmp);
+                    ads_queueexpr(sTmp);
                     sTmp = acEnc.GetBytes("(command \"FILEDIA\" \"1\")");
-                    iReturn = ads_queueexpr(sTmp);
+                    ads_queueexpr(sTmp);
                 }
             }
         }
 
-        [AutodesCAD.Runtime.CommandMethod("AlviVex", "ABT_RandomInsert", AutodesCAD.Runtime.CommandFlags.Modal)]
+        [Autodesk.AutoCAD.Runtime.CommandMethod("AlviVex", "ABT_RandomInsert", Autodesk.AutoCAD.Runtime.CommandFlags.Modal)]
         public static void RandomInsertCommand()
         {
             var doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
@@ -120,7 +118,7 @@ namespace AlviVex
             form.Dispose();
         }
 
-        [AutodesCAD.Runtime.CommandMethod("AlviVex", "ABT_About", AutodesCAD.Runtime.CommandFlags.Modal)]
+        [Autodesk.AutoCAD.Runtime.CommandMethod("AlviVex", "ABT_About", Autodesk.AutoCAD.Runtime.CommandFlags.Modal)]
         public static void AboutCommand()
         {
             AboutForm form = new AboutForm();
