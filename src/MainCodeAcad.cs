@@ -25,7 +25,7 @@ namespace AlviVex
             Database db = mDoc.Database;
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
-                BlockTable blockTable = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
+                BlockTable blockTable = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
                 foreach (ObjectId btrId in blockTable)
                 {
                     BlockTableRecord btr = (BlockTableRecord)tr.GetObject(btrId, OpenMode.ForRead);
@@ -58,12 +58,10 @@ namespace AlviVex
             using (Transaction tr = acDoc.TransactionManager.StartTransaction())
             {
                 PromptResult pr;
-                System.Random index1Random = new System.Random();
-                System.Random scaleRandom = index1Random;
-                System.Random rotationRandom = index1Random;
+                System.Random random = new System.Random();
                 do
                 {
-                    int index = index1Random.Next(mInsertNames.Count);
+                    int index = random.Next(mInsertNames.Count);
                     string name = mInsertNames[index];
                     BlockTable bt = (BlockTable)tr.GetObject(acCurDb.BlockTableId, OpenMode.ForRead);
                     if (!bt.Has(name))
@@ -83,7 +81,7 @@ namespace AlviVex
                         }
                         else
                         {
-                            double rotationX = scaleRandom.NextDouble();
+                            double rotationX = random.NextDouble();
                             br.Rotation = 2.0 * Math.PI * rotationX;
                         }
                     }
@@ -94,7 +92,7 @@ namespace AlviVex
                     double scale = mScale;
                     if (mScaleRandom)
                     {
-                        double scaleX = rotationRandom.NextDouble();
+                        double scaleX = random.NextDouble();
                         double scaleOffset = (mScaleMax - mScaleMin) * scaleX;
                         scale = mScaleMin + scaleOffset;
                     }
