@@ -32,14 +32,14 @@ namespace AlviVex
         private ToolTip mToolTipFilter = new ToolTip();
         private ToolTip mToolTipItemList = new ToolTip();
         private ToolTip mToolTipOptionsGroupBox = new ToolTip();
-        private ToolTip mToolTopScaleTextBox = new ToolTip();
-        private ToolTip mToolTopRotationTextBox = new ToolTip();
-        private ToolTip mToolTopScaleRandomCheckBox = new ToolTip();
-        private ToolTip mToolTopRotationRandomCheckBox = new ToolTip();
-        private ToolTip mToolTopScaleMinTextBox = new ToolTip();
-        private ToolTip mToolTopmcaleMaxTextBox = new ToolTip();
-        private ToolTip mToolTopHorizontalCheckBox = new ToolTip();
-        private ToolTip mToolTopVerticalCheckBox = new ToolTip();
+        private ToolTip mToolTipScaleTextBox = new ToolTip();
+        private ToolTip mToolTipRotationTextBox = new ToolTip();
+        private ToolTip mToolTipScaleRandomCheckBox = new ToolTip();
+        private ToolTip mToolTipRotationRandomCheckBox = new ToolTip();
+        private ToolTip mToolTipScaleMinTextBox = new ToolTip();
+        private ToolTip mToolTipScaleMaxTextBox = new ToolTip();
+        private ToolTip mToolTipHorizontalCheckBox = new ToolTip();
+        private ToolTip mToolTipVerticalCheckBox = new ToolTip();
 
 
         public MainCodeCommon()
@@ -68,22 +68,22 @@ namespace AlviVex
         {
             mForm.Width = Settings.Default.Width;
             mForm.Height = Settings.Default.Height;
-            mForm.Text = mForm.Text = mForm.Text + string.Format(" [{0} {1}]", Resources.Version, Resources.Date);
+            mForm.Text = mForm.Text + string.Format(" [{0} {1}]", Resources.Version, Resources.Date);
             mToolTipCheckAll.SetToolTip(mForm.mCheckAllPictureBox, "Check All");
             mToolTipCheckNone.SetToolTip(mForm.mCheckNonePictureBox, "Check None");
             mToolTipOptionsGroupBox.SetToolTip(mForm.mInsertOptionsGroupBox, "Specify fixed or random block scaling and rotation");
             mToolTipSelectItems.SetToolTip(mForm.mBlockCheckedListBox, "Select one or more blocks\nThen specify Scale and Rotation options");
-            string items = "Enter one or more keywords (seperated by a comma) to filter the Blocks List by name.";
-            mToolTipFilter.SetToolTip((Control)mForm.mFilesFilterPictureBox, items);
-            mToolTipFilter.SetToolTip(mForm.mFilterTextBox, items);
-            mToolTopScaleTextBox.SetToolTip(mForm.mScaleTextBox, "Specify a fixed scale");
-            mToolTopScaleRandomCheckBox.SetToolTip(mForm.mScaleRandomCheckBox, "Check to enable random scale");
-            mToolTopScaleMinTextBox.SetToolTip(mForm.mScaleMinTextBox, "Specify the minimum random scale");
-            mToolTopmcaleMaxTextBox.SetToolTip(mForm.mScaleMaxTextBox, "Specify the maximum random scale");
-            mToolTopRotationTextBox.SetToolTip(mForm.mRotationTextBox, "Specify a fixed rotation angle");
-            mToolTopRotationRandomCheckBox.SetToolTip(mForm.mRotationRandomCheckBox, "Check to enable random rotation angles");
-            mToolTopHorizontalCheckBox.SetToolTip(mForm.mHorizontalCheckBox, "Randomly select either 0 or 180 degree rotation angle");
-            mToolTopVerticalCheckBox.SetToolTip(mForm.mVerticalCheckBox, "Randomly select either 90 or 270 degree rotation angle");
+            string filterToolTip = "Enter one or more keywords (seperated by a comma) to filter the Blocks List by name.";
+            mToolTipFilter.SetToolTip(mForm.mFilterPictureBox, filterToolTip);
+            mToolTipFilter.SetToolTip(mForm.mFilterTextBox, filterToolTip);
+            mToolTipScaleTextBox.SetToolTip(mForm.mScaleTextBox, "Specify a fixed scale");
+            mToolTipScaleRandomCheckBox.SetToolTip(mForm.mScaleRandomCheckBox, "Check to enable random scale");
+            mToolTipScaleMinTextBox.SetToolTip(mForm.mScaleMinTextBox, "Specify the minimum random scale");
+            mToolTipScaleMaxTextBox.SetToolTip(mForm.mScaleMaxTextBox, "Specify the maximum random scale");
+            mToolTipRotationTextBox.SetToolTip(mForm.mRotationTextBox, "Specify a fixed rotation angle");
+            mToolTipRotationRandomCheckBox.SetToolTip(mForm.mRotationRandomCheckBox, "Check to enable random rotation angles");
+            mToolTipHorizontalCheckBox.SetToolTip(mForm.mHorizontalCheckBox, "Randomly select either 0 or 180 degree rotation angle");
+            mToolTipVerticalCheckBox.SetToolTip(mForm.mVerticalCheckBox, "Randomly select either 90 or 270 degree rotation angle");
             mForm.mFilterClearPictureBox.Visible = false;
             mForm.mMainCode.mAllNames = new List<string>();
             foreach (KeyValuePair<string, InsertItem> kvp in mForm.mMainCode.mInsertItems)
@@ -109,10 +109,10 @@ namespace AlviVex
             {
                 foreach (string defaultInsertName in mForm.mMainCode.mDefaultInsertNames)
                 {
-                    int num = mForm.mBlockCheckedListBox.FindStringExact(defaultInsertName);
-                    if (num >= 0)
+                    int index = mForm.mBlockCheckedListBox.FindStringExact(defaultInsertName);
+                    if (index >= 0)
                     {
-                        mForm.mBlockCheckedListBox.SetItemChecked(num, value: true);
+                        mForm.mBlockCheckedListBox.SetItemChecked(index, value: true);
                     }
                 }
             }
@@ -163,15 +163,15 @@ namespace AlviVex
             }
             mForm.mBlockCheckedListBox.Items.Clear();
             string filter = mForm.mFilterTextBox.Text.Trim().ToUpper();
-            foreach (string mAllName in mAllNames)
+            foreach (string name in mAllNames)
             {
-                InsertItem insertItem = mInsertItems[mAllName];
+                InsertItem insertItem = mInsertItems[name];
                 if (filter.Equals("") || ContainsFilterWord(insertItem.mName, filter))
                 {
-                    int num = mForm.mBlockCheckedListBox.Items.Add(insertItem);
+                    int index = mForm.mBlockCheckedListBox.Items.Add(insertItem);
                     if (mDefaultInsertNames.IndexOf(insertItem.mName) >= 0)
                     {
-                        mForm.mBlockCheckedListBox.SetItemChecked(num, value: true);
+                        mForm.mBlockCheckedListBox.SetItemChecked(index, value: true);
                     }
                 }
             }
@@ -183,9 +183,9 @@ namespace AlviVex
             SaveCheckedNames();
             mInsertNames = new List<string>();
             string filter = mForm.mFilterTextBox.Text.Trim().ToUpper();
-            foreach (string mAllName in mAllNames)
+            foreach (string name in mAllNames)
             {
-                InsertItem insertItem = mInsertItems[mAllName];
+                InsertItem insertItem = mInsertItems[name];
                 if (filter.Equals("") || ContainsFilterWord(insertItem.mName, filter))
                 {
                     AddItemToTree(insertItem);
@@ -244,7 +244,7 @@ namespace AlviVex
         {
             Settings.Default.Width = mForm.Width;
             Settings.Default.Height = mForm.Height;
-            string value = mForm.mRotationTextBox.Text.Trim();
+            string rotationText = mForm.mRotationTextBox.Text.Trim();
             Settings.Default.ScaleRandom = mForm.mScaleRandomCheckBox.Checked;
             string text = mForm.mScaleTextBox.Text.Trim();
             if (!text.Equals(""))
@@ -282,11 +282,11 @@ namespace AlviVex
             Settings.Default.RotationRandom = mForm.mRotationRandomCheckBox.Checked;
             Settings.Default.RotationHorizontal = mForm.mHorizontalCheckBox.Checked;
             Settings.Default.RotationVertical = mForm.mVerticalCheckBox.Checked;
-            if (!value.Equals(""))
+            if (!rotationText.Equals(""))
             {
                 try
                 {
-                    Settings.Default.Rotation = Converter.StringToAngle(value, AngularUnitFormat.Degrees);
+                    Settings.Default.Rotation = Converter.StringToAngle(rotationText, AngularUnitFormat.Degrees);
                 }
                 catch
                 {
@@ -298,13 +298,12 @@ namespace AlviVex
 
         public bool ContainsFilterWord(string name, string filter)
         {
-            string[] array = filter.Trim().ToUpper().Split(',');
-            string text = name.ToUpper();
-            string[] array2 = array;
-            foreach (string text2 in array2)
+            string[] words = filter.Trim().ToUpper().Split(',');
+            string upperName = name.ToUpper();
+            foreach (string word in words)
             {
-                string value = text2.Trim();
-                if (!value.Equals("") && text.Contains(value))
+                string keyword = word.Trim();
+                if (!keyword.Equals("") && upperName.Contains(keyword))
                 {
                     return true;
                 }

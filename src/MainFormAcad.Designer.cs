@@ -15,7 +15,7 @@ namespace AlviVex
 
         private void InitializeComponent()
         {
-            this.mFilesFilterPictureBox = new System.Windows.Forms.PictureBox();
+            this.mFilterPictureBox = new System.Windows.Forms.PictureBox();
             this.mFilterTextBox = new System.Windows.Forms.TextBox();
             this.mFilterClearPictureBox = new System.Windows.Forms.PictureBox();
             this.mCheckAllPictureBox = new System.Windows.Forms.PictureBox();
@@ -38,19 +38,19 @@ namespace AlviVex
             this.mInsertButton = new System.Windows.Forms.Button();
             this.mCancelButton = new System.Windows.Forms.Button();
             this.mInsertOptionsGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.mFilesFilterPictureBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mFilterPictureBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mFilterClearPictureBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mCheckAllPictureBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mCheckNonePictureBox)).BeginInit();
             this.SuspendLayout();
             // 
-            // mFilesFilterPictureBox
+            // mFilterPictureBox
             // 
-            this.mFilesFilterPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.mFilesFilterPictureBox.Location = new System.Drawing.Point(12, 12);
-            this.mFilesFilterPictureBox.Name = "mFilesFilterPictureBox";
-            this.mFilesFilterPictureBox.Size = new System.Drawing.Size(20, 20);
-            this.mFilesFilterPictureBox.TabIndex = 0;
+            this.mFilterPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.mFilterPictureBox.Location = new System.Drawing.Point(12, 12);
+            this.mFilterPictureBox.Name = "mFilterPictureBox";
+            this.mFilterPictureBox.Size = new System.Drawing.Size(20, 20);
+            this.mFilterPictureBox.TabIndex = 0;
             // 
             // mFilterTextBox
             // 
@@ -264,7 +264,7 @@ namespace AlviVex
             this.Controls.Add(this.mCheckAllPictureBox);
             this.Controls.Add(this.mFilterClearPictureBox);
             this.Controls.Add(this.mFilterTextBox);
-            this.Controls.Add(this.mFilesFilterPictureBox);
+            this.Controls.Add(this.mFilterPictureBox);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "MainFormAcad";
@@ -275,7 +275,7 @@ namespace AlviVex
             this.Load += new System.EventHandler(this.MainFormAcad_Load);
             this.mInsertOptionsGroupBox.ResumeLayout(false);
             this.mInsertOptionsGroupBox.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.mFilesFilterPictureBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mFilterPictureBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mFilterClearPictureBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mCheckAllPictureBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mCheckNonePictureBox)).EndInit();
@@ -283,7 +283,7 @@ namespace AlviVex
             this.PerformLayout();
         }
 
-        public System.Windows.Forms.PictureBox mFilesFilterPictureBox;
+        public System.Windows.Forms.PictureBox mFilterPictureBox;
         public System.Windows.Forms.TextBox mFilterTextBox;
         public System.Windows.Forms.PictureBox mFilterClearPictureBox;
         public System.Windows.Forms.PictureBox mCheckAllPictureBox;
