@@ -64,8 +64,8 @@ namespace AlviVex
             // not attach it twice. Saving writes the list back to the main customization file.
             if (!IsAlviVexMenuLoaded())
             {
-                ((CuiFileCollectionBase)cs.PartialCuiFiles).Add(mMenuFile);
-                ((ElementBase)cs).SetIsModified();
+                cs.PartialCuiFiles.Add(mMenuFile);
+                cs.SetIsModified();
                 cs.Save();
             }
 
@@ -97,8 +97,8 @@ namespace AlviVex
         {
             string currentWorkspace = Core.Application.GetSystemVariable("WSCURRENT") as string;
 
-            ((CuiFileCollectionBase)cs.PartialCuiFiles).Add(mMenuFile);
-            ((ElementBase)cs).SetIsModified();
+            cs.PartialCuiFiles.Add(mMenuFile);
+            cs.SetIsModified();
             cs.Save();
         }
 
@@ -140,7 +140,7 @@ namespace AlviVex
 
                 // Matches on file name alone, ignoring folder and case. Any exception while
                 // reading the list is swallowed and reported as not loaded.
-                foreach (string custfile in cs.PartialCuiFiles as StringCollection)
+                foreach (string custfile in cs.PartialCuiFiles)
                 {
                     if (Path.GetFileName(custfile).Equals("aec bim tools" + ".cuix", StringComparison.CurrentCultureIgnoreCase))
                     {
@@ -189,7 +189,7 @@ namespace AlviVex
             {
                 string currentWorkspace = Core.Application.GetSystemVariable("WSCURRENT") as string;
 
-                foreach (string custfile in cs.PartialCuiFiles as StringCollection)
+                foreach (string custfile in cs.PartialCuiFiles)
                 {
                     if (Path.GetFileName(custfile).Equals("aec bim tools" + ".cuix", StringComparison.CurrentCultureIgnoreCase) )
                     {
@@ -199,12 +199,12 @@ namespace AlviVex
                         }
                         if (csAlviVex != null)
                         {
-                            MenuGroup webSTARmg = csAlviVex.MenuGroup;
+                            MenuGroup menuGroup = csAlviVex.MenuGroup;
                             // Macros are looked up and created only in the first macro group of
                             // the partial file's menu group.
-                            MacroGroup webSTARmg_mg = csAlviVex.MenuGroup.MacroGroups[0];
+                            MacroGroup macroGroup = csAlviVex.MenuGroup.MacroGroups[0];
 
-                            RibbonRoot oRibbonRoot = webSTARmg.RibbonRoot;
+                            RibbonRoot oRibbonRoot = menuGroup.RibbonRoot;
                             RibbonPanelSourcesCollectionBase oPanelSourceItems = oRibbonRoot.RibbonPanelSources;
                             RibbonPanelSource oRibbonPanelSrc = null;
                             foreach (RibbonPanelSource oRPSrc in oRibbonRoot.RibbonPanelSources)
@@ -248,29 +248,29 @@ namespace AlviVex
                                         {
 
                                             //Find Macro and add button
-                                            MenuMacro menuMarcoExisting=null;
+                                            MenuMacro menuMacroExisting=null;
                                             // An existing macro whose ElementID equals tag is
                                             // reused, so a second macro with the same ID is never
                                             // created.
-                                            foreach (MenuMacro menuMacro in webSTARmg_mg.MenuMacros)
+                                            foreach (MenuMacro menuMacro in macroGroup.MenuMacros)
                                             {
                                                 if (menuMacro.ElementID.Equals(tag))
                                                 {
-                                                    menuMarcoExisting = menuMacro;
+                                                    menuMacroExisting = menuMacro;
                                                     break;
                                                 }
                                             }
                                             //Add Macro if it doesn't exist
-                                            if (menuMarcoExisting == null)
+                                            if (menuMacroExisting == null)
                                             {
                                                 //create macro
-                                                string sSmallImage = string.Format(image, (int)16);
+                                                string sSmallImage = string.Format(image, 16);
                                                 // With image set to RandomInsert{0}.png, the small
                                                 // image is RandomInsert16.png and this one is
                                                 // RandomInsert32.png. These match names copied by
                                                 // CopyCuixAndButtonImages.
-                                                string sLargeImage = string.Format(image, (int)32);
-                                                menuMarcoExisting = webSTARmg_mg.CreateMenuMacro(
+                                                string sLargeImage = string.Format(image, 32);
+                                                menuMacroExisting = macroGroup.CreateMenuMacro(
                                                             macroName,
                                                             command,
                                                             tag,
@@ -288,14 +288,14 @@ namespace AlviVex
                                                 RibbonCommandButton newRibbonCommandButton = new RibbonCommandButton(ribbonRow);
 
                                                 newRibbonCommandButton.Text = buttonName;
-                                                newRibbonCommandButton.MacroID = menuMarcoExisting.ElementID;
+                                                newRibbonCommandButton.MacroID = menuMacroExisting.ElementID;
                                                 newRibbonCommandButton.ButtonStyle = RibbonButtonStyle.LargeWithText;
                                                 newRibbonCommandButton.KeyTip = "Random Insert Key Tip";
                                                 ribbonRow.Items.Add(newRibbonCommandButton);
 
                                                 bAddedButton = true;
 
-                                                ((ElementBase)csAlviVex).SetIsModified();
+                                                csAlviVex.SetIsModified();
                                                 // SetIsModified makes Save write the partial file.
                                                 // FireModifiedEvent then notifies listeners of the
                                                 // change.
@@ -325,18 +325,18 @@ namespace AlviVex
         /// </summary>
         private string CreateMenuFileFolder()
         {
-            string sAlviVexArea2014Folder = null;
+            string sAlviVexMenuFolder = null;
 
             string sApp = ApplicationPluginsFolder();
             if (sApp != null)
             {
-                sAlviVexArea2014Folder = Path.Combine(sApp, "AlviVex.Acad.Menu");
-                if (!Directory.Exists(sAlviVexArea2014Folder))
+                sAlviVexMenuFolder = Path.Combine(sApp, "AlviVex.Acad.Menu");
+                if (!Directory.Exists(sAlviVexMenuFolder))
                 {
-                    Directory.CreateDirectory(sAlviVexArea2014Folder);
+                    Directory.CreateDirectory(sAlviVexMenuFolder);
                 }
             }
-            return sAlviVexArea2014Folder;
+            return sAlviVexMenuFolder;
         }
 
         /// <summary>
@@ -351,15 +351,13 @@ namespace AlviVex
 
             foreach (string file in files)
             {
-                // szSrcFile is the copy's target in the menu folder, and szDestFile is the source
-                // beside the assembly.
-                string szSrcFile = Path.Combine(mAlviVexMenuFolder, file);
-                if (!File.Exists(szSrcFile))
+                string szDestFile = Path.Combine(mAlviVexMenuFolder, file);
+                if (!File.Exists(szDestFile))
                 {
-                    string szDestFile = Path.Combine(mApplicationFolder, file);
-                    if (File.Exists(szDestFile))
+                    string szSrcFile = Path.Combine(mApplicationFolder, file);
+                    if (File.Exists(szSrcFile))
                     {
-                        File.Copy(szDestFile, szSrcFile);
+                        File.Copy(szSrcFile, szDestFile);
                     }
                 }
             }
