@@ -13,7 +13,6 @@ using Autodesk.AutoCAD.Customization;
 using Autodesk.AutoCAD.EditorInput;
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using System.Reflection;
 using Core = Autodesk.AutoCAD.ApplicationServices.Core;
